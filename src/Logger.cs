@@ -50,9 +50,9 @@ namespace PlausexCentralInfrastructure
             try
             {
                 sw = new StreamWriter(LogFilePath, true);
-                // Only Source and Message are logged, not the stack trace; a null Source throws
-                // inside the try and the entry is lost.
-                sw.WriteLine(DateTime.Now + ": " + ex.Source.ToString().Trim() + ";" + ex.Message.ToString().Trim());
+                // Only Source and Message are logged, not the stack trace; a null Source is
+                // written as empty.
+                sw.WriteLine(DateTime.Now + ": " + ex.Source?.ToString().Trim() + ";" + ex.Message.ToString().Trim());
                 sw.Flush();
                 sw.Close();
             }

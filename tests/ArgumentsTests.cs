@@ -11,7 +11,7 @@ namespace Tests
             Arguments arguments = new Arguments(new[]
             {
                 "-config", "app.config", "--name=Main", "/key:'demo.key'", "-verbose",
-                "-NAME", "Other", "/path:C:\\dir", "-last"
+                "-NAME", "Other", "/path:C:\\dir", "-url", "http://host:8080/x", "-at", "10:30", "-last"
             });
 
             Assert.Equal("app.config", arguments["config"]);
@@ -19,6 +19,9 @@ namespace Tests
             Assert.Equal("demo.key", arguments["KEY"]);
             Assert.Equal("true", arguments["verbose"]);
             Assert.Equal("C:\\dir", arguments["path"]);
+            Assert.Equal("http://host:8080/x", arguments["url"]);
+            Assert.Equal("10:30", arguments["at"]);
+            Assert.Null(arguments["30"]);
             Assert.Equal("true", arguments["last"]);
             Assert.Null(arguments["missing"]);
         }

@@ -36,8 +36,9 @@ namespace PlausexCentralInfrastructure.Utilities
             foreach (string Txt in Args)
             {
                 // Look for new parameters (-,/ or --) and a
-                // possible enclosed value (=,:)
-                Parts = Spliter.Split(Txt, 3);
+                // possible enclosed value (=,:); a token with no leading
+                // -, -- or / is a value, even when it holds = or :
+                Parts = Txt.StartsWith("-") || Txt.StartsWith("/") ? Spliter.Split(Txt, 3) : new string[] { Txt };
 
                 switch (Parts.Length)
                 {
