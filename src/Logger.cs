@@ -52,7 +52,7 @@ namespace PlausexCentralInfrastructure
                 sw = new StreamWriter(LogFilePath, true);
                 // Only Source and Message are logged, not the stack trace; a null Source is
                 // written as empty.
-                sw.WriteLine(DateTime.Now + ": " + ex.Source?.ToString().Trim() + ";" + ex.Message.ToString().Trim());
+                sw.WriteLine(DateTime.Now + ": " + ex.Source?.Trim() + ";" + ex.Message.Trim());
                 sw.Flush();
                 sw.Close();
             }
