@@ -100,7 +100,6 @@ namespace PlausexCentralInfrastructure
 
         public void SetAppSettingValue(string sConfigPath, string sKeyName, string sValue)
         {
-            string sResult = string.Empty;
             ExeConfigurationFileMap configurationFileMap = new ExeConfigurationFileMap();
             configurationFileMap.ExeConfigFilename = sConfigPath;
 
