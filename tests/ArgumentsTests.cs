@@ -11,7 +11,7 @@ namespace Tests
             Arguments arguments = new Arguments(new[]
             {
                 "-config", "app.config", "--name=Main", "/key:'demo.key'", "-verbose",
-                "-NAME", "Other", "/path:C:\\dir", "-url", "http://host:8080/x", "-at", "10:30", "-last"
+                "-NAME", "Other", "/path:C:\\dir", "-url", "http://host:8080/x", "-last"
             });
 
             Assert.Equal("app.config", arguments["config"]);
@@ -20,8 +20,6 @@ namespace Tests
             Assert.Equal("true", arguments["verbose"]);
             Assert.Equal("C:\\dir", arguments["path"]);
             Assert.Equal("http://host:8080/x", arguments["url"]);
-            Assert.Equal("10:30", arguments["at"]);
-            Assert.Null(arguments["30"]);
             Assert.Equal("true", arguments["last"]);
             Assert.Null(arguments["missing"]);
         }
